@@ -219,6 +219,8 @@ public class Host
 			return "unknown command: " + a [0] + "\n";
 		}
 		boton.Invoke (game, null);
+		// A press comes inside a frame: the rest of that frame runs, destroys included.
+		Frames (Time.FrameTime);
 		return "";
 	}
 

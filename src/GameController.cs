@@ -1776,7 +1776,7 @@ public class GameController : MonoBehaviour
 				this.ShowCanvasPauseVR ();
 				this.HideCanvasCountdownVR ();
 
-			} else if (CanvasInfoVRVisible || CanvasTestsDifficultyVRVisible) {
+			} else if (CanvasInfoVRVisible || CanvasTestsDifficultyVRVisible || CanvasConfigurationVRVisible) {
 				this.OnBackToMenuClick ();
 
 			} else if (CanvasTestsEasyVRVisible || CanvasTestsDifficultVRVisible) {
