@@ -1793,6 +1793,7 @@ public class GameController : MonoBehaviour
 				} else if (this.difficulty_actual == "difficult") {
 					this.ShowCanvasTestsDifficultVR ();
 				}
+				this.ConfigureCanvasTestsImage ();
 
 			} else if (CanvasGamemodeVRVisible || CanvasChooseVRVisible) {
 				this.Exit ();
@@ -1835,6 +1836,7 @@ public class GameController : MonoBehaviour
 				} else if (this.difficulty_actual == "difficult") {
 					this.ShowCanvasTestsDifficult ();
 				}
+				this.ConfigureCanvasTestsImage ();
 
 			} else if (CanvasGamemodeVisible || CanvasChooseVRVisible) {
 				this.Exit ();

@@ -34,22 +34,17 @@ namespace Vuforia
         [Flags]
         public enum FpsHint
         {
-            NONE = 0,
             NO_VIDEOBACKGROUND = 1,
-            POWER_EFFICIENCY = 2,
-            FAST = 4
+            FAST = 2
         }
 
         public static VuforiaRenderer Instance { get; } = new VuforiaRenderer ();
 
-        /// <summary>30 with the camera feed shown, 60 without; FAST adds a quarter, power saving halves.</summary>
+        /// <summary>30 with the camera feed shown, 60 without; FAST adds a quarter.</summary>
         public int GetRecommendedFps (FpsHint flags)
         {
             int fps = flags.HasFlag (FpsHint.NO_VIDEOBACKGROUND) ? 60 : 30;
-            if (flags.HasFlag (FpsHint.FAST)) {
-                fps += fps / 4;
-            }
-            return flags.HasFlag (FpsHint.POWER_EFFICIENCY) ? fps / 2 : fps;
+            return flags.HasFlag (FpsHint.FAST) ? fps + fps / 4 : fps;
         }
     }
 }

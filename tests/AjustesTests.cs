@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Vuforia;
@@ -192,12 +191,7 @@ public class AjustesTests
 		j.ElegirVR (false);
 		j.Run ("OnShowAchievements", "OnShowLeaderboards");
 		Assert.Contains ("player: none", j.Salida ());
-		foreach (var (campo, valor) in new (string, object)[] { ("level_actual", 2), ("difficulty_actual", "difficult"), ("contador", 5) }) {
-			typeof (GameController).GetField (campo, BindingFlags.Instance | BindingFlags.NonPublic).SetValue (j.game, valor);
-		}
-		foreach (string m in new[] { "CheckLevelCompleted", "ConfigurarMarcadores" }) {
-			typeof (GameController).GetMethod (m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke (j.game, null);
-		}
+		j.Fijar (new (string, object)[] { ("level_actual", 2), ("difficulty_actual", "difficult"), ("contador", 5) }, "CheckLevelCompleted", "ConfigurarMarcadores");
 		j.Salida ();
 		j.Run ("OnShowAchievements", "OnShowLeaderboards");
 		string pantallas = j.Salida ();

@@ -89,7 +89,16 @@ public sealed class Juego : IDisposable
 
 	public bool Visible (string nombre) => GameObject.Find (nombre) != null;
 
-	public T Campo<T> (string nombre) => (T)typeof (GameController).GetField (nombre, BindingFlags.Instance | BindingFlags.NonPublic).GetValue (game);
+	/// <summary>Sets private fields of GameController, then calls its private methods, in order.</summary>
+	public void Fijar ((string campo, object valor)[] campos, params string[] metodos)
+	{
+		foreach (var (campo, valor) in campos) {
+			typeof (GameController).GetField (campo, BindingFlags.Instance | BindingFlags.NonPublic).SetValue (game, valor);
+		}
+		foreach (string m in metodos) {
+			typeof (GameController).GetMethod (m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke (game, null);
+		}
+	}
 
 	public GameObject[] Pelotas () => GameObject.FindGameObjectsWithTag ("pelota");
 

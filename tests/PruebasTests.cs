@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.UI;
@@ -66,11 +65,14 @@ public class PruebasTests
 
 		j.Run ("key escape");
 		Assert.Equal ("Easy levels", j.Texto (j.N ("TestsEasyLevelsText")));
+		Assert.Equal ("successLevel", Imagen (j, "EasyLevel1Image"));
 		j.Run ("OnActivateTestEasyLevel2Click", "OnActivatePlayTestLevel");
 		j.Esperar (2);
-		j.Run ("OnPause", "OnBackToMenuClick");
+		j.Run ("OnPause");
+		PlayerPrefs.SetString ("EasyLevel2", "Failed");
+		j.Run ("OnBackToMenuClick");
 		Assert.Equal ("Easy levels", j.Texto (j.N ("TestsEasyLevelsText")));
-		Assert.Equal ("successLevel", Imagen (j, "EasyLevel1Image"));
+		Assert.Equal ("failLevel", Imagen (j, "EasyLevel2Image"));
 		Assert.Empty (j.Pelotas ());
 	}
 
@@ -92,10 +94,7 @@ public class PruebasTests
 		foreach (int paradas in new[] { marca, marca - 1 }) {
 			using var j = new Juego ();
 			j.ElegirVR (false);
-			foreach (var (campo, valor) in new (string, object)[] { ("level_actual", level), ("difficulty_actual", difficulty), ("contador", paradas) }) {
-				typeof (GameController).GetField (campo, BindingFlags.Instance | BindingFlags.NonPublic).SetValue (j.game, valor);
-			}
-			typeof (GameController).GetMethod ("CheckLevelCompleted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke (j.game, null);
+			j.Fijar (new (string, object)[] { ("level_actual", level), ("difficulty_actual", difficulty), ("contador", paradas) }, "CheckLevelCompleted");
 			string clave = (difficulty == "easy" ? "EasyLevel" : "DifficultLevel") + level;
 			Assert.Equal (paradas == marca ? "Completed" : "Failed", PlayerPrefs.GetString (clave));
 		}

@@ -43,9 +43,7 @@ namespace UnityEngine
     {
         Began,
         Moved,
-        Stationary,
-        Ended,
-        Canceled
+        Ended
     }
 
     public struct Touch
@@ -90,10 +88,6 @@ namespace UnityEngine
     public enum SystemLanguage
     {
         English,
-        French,
-        German,
-        Italian,
-        Portuguese,
         Spanish,
         Unknown
     }
@@ -110,22 +104,7 @@ namespace UnityEngine
             get {
                 string idioma = new[] { "LC_ALL", "LC_MESSAGES", "LANG" }.Select (Environment.GetEnvironmentVariable)
                     .FirstOrDefault (v => !string.IsNullOrEmpty (v)) ?? "";
-                switch (idioma.Length < 2 ? "" : idioma.Substring (0, 2)) {
-                case "es":
-                    return SystemLanguage.Spanish;
-                case "en":
-                    return SystemLanguage.English;
-                case "fr":
-                    return SystemLanguage.French;
-                case "de":
-                    return SystemLanguage.German;
-                case "it":
-                    return SystemLanguage.Italian;
-                case "pt":
-                    return SystemLanguage.Portuguese;
-                default:
-                    return SystemLanguage.Unknown;
-                }
+                return idioma.StartsWith ("es") ? SystemLanguage.Spanish : idioma.StartsWith ("en") ? SystemLanguage.English : SystemLanguage.Unknown;
             }
         }
 

@@ -159,7 +159,7 @@ namespace UnityEngine
         }
 
         /// <summary>Calls a message by name, private ones included, as Unity does.</summary>
-        public static void SendMessage (MonoBehaviour b, string mensaje, params object[] args)
+        internal static void SendMessage (MonoBehaviour b, string mensaje, params object[] args)
         {
             MethodInfo m = b.GetType ().GetMethod (mensaje, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (m != null) {
@@ -189,7 +189,6 @@ namespace UnityEngine
 
     public enum ForceMode
     {
-        Force,
         Impulse
     }
 
@@ -200,17 +199,12 @@ namespace UnityEngine
         public Vector3 velocity;
         public Vector3 angularVelocity;
 
-        public void AddForce (float x, float y, float z, ForceMode mode)
-        {
-            Vector3 f = new Vector3 (x, y, z);
-            velocity = velocity + (mode == ForceMode.Impulse ? f / mass : f * Time.deltaTime / mass);
-        }
+        public void AddForce (float x, float y, float z, ForceMode mode) => velocity = velocity + new Vector3 (x, y, z) / mass;
     }
 
     public class Collider : Component
     {
         public bool isTrigger;
-        public bool enabled = true;
     }
 
     /// <summary>An axis-aligned box of the given size around the object's position.</summary>
@@ -244,7 +238,7 @@ namespace UnityEngine
         internal static void Paso (float dt)
         {
             var objetos = Engine.Scene ();
-            var cajas = objetos.SelectMany (g => g.components.OfType<BoxCollider> ()).Where (c => c.enabled).ToList ();
+            var cajas = objetos.SelectMany (g => g.components.OfType<BoxCollider> ()).ToList ();
             foreach (GameObject g in objetos) {
                 Rigidbody rb = g.GetComponent<Rigidbody> ();
                 BoxCollider caja = g.GetComponent<BoxCollider> ();

@@ -192,8 +192,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount => hijos.Count;
-
         public Transform GetChild (int index) => hijos [index];
 
         public IEnumerator GetEnumerator () => hijos.ToList ().GetEnumerator ();
