@@ -33,7 +33,7 @@ public class Host
 	};
 
 	public readonly GameController game;
-	public readonly GameObject guantes, leftHandMarker, rightHandMarker, areaGol;
+	public readonly GameObject guantes, leftHandMarker, rightHandMarker;
 	public bool ended;
 
 	/// <summary>Builds the scene and runs its first frame, where the scripts' Start methods run.</summary>
@@ -50,9 +50,9 @@ public class Host
 		camara.transform.rotation = Quaternion.Euler (0, -90, 0);
 		game.cameraObject = Camara ("Camera", camara);
 		game.arCameraObject = Camara ("ARCamera", camara);
-		foreach (Type t in new[] { typeof (VideoBackgroundBehaviour), typeof (HideExcessAreaBehaviour), typeof (VuforiaBehaviour) }) {
-			typeof (GameObject).GetMethod ("AddComponent").MakeGenericMethod (t).Invoke (game.arCameraObject.gameObject, null);
-		}
+		game.arCameraObject.gameObject.AddComponent<VideoBackgroundBehaviour> ();
+		game.arCameraObject.gameObject.AddComponent<HideExcessAreaBehaviour> ();
+		game.arCameraObject.gameObject.AddComponent<VuforiaBehaviour> ();
 		game.gvrViewerMain = Objeto ("GvrViewerMain", null, Vector3.zero).AddComponent<GvrViewer> ();
 		Objeto ("GvrReticle", null, Vector3.zero);
 		Objeto ("Estadio", null, Vector3.zero);
@@ -62,8 +62,7 @@ public class Host
 		guantes.AddComponent<GuantesController> ().separacionGuantesPantalla = 1;
 		leftHandMarker = Marcador ("leftHandMarker", -0.6f);
 		rightHandMarker = Marcador ("rightHandMarker", 0.6f);
-		areaGol = Objeto ("areaGol", null, new Vector3 (50, 2, 0));
-		var area = areaGol.AddComponent<BoxCollider> ();
+		var area = Objeto ("areaGol", null, new Vector3 (50, 2, 0)).AddComponent<BoxCollider> ();
 		area.size = new Vector3 (2, 4, 8);
 		area.isTrigger = true;
 
