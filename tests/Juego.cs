@@ -62,8 +62,6 @@ public sealed class Juego : IDisposable
 		}
 	}
 
-	public string Show () => host.Show ();
-
 	public void Esperar (float segundos) => host.Frames (segundos);
 
 	/// <summary>
@@ -107,7 +105,6 @@ public sealed class Juego : IDisposable
 		for (int i = 0; i < Variables.Length; i++) {
 			Environment.SetEnvironmentVariable (Variables [i], antes [i]);
 		}
-		Time.timeScale = 1;
 		Console.SetOut (consola);
 	}
 }

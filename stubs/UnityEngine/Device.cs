@@ -14,8 +14,7 @@ namespace UnityEngine
         public float fieldOfView = 60f;
 
         /// <summary>The first enabled camera on an active object tagged "MainCamera".</summary>
-        public static Camera main => GameObject.todos.Where (g => g.tag == "MainCamera" && g.inScene && g.activeInHierarchy)
-            .Select (g => g.GetComponent<Camera> ()).FirstOrDefault (c => c != null && c.enabled);
+        public static Camera main => GameObject.FindGameObjectsWithTag ("MainCamera").Select (g => g.GetComponent<Camera> ()).FirstOrDefault (c => c != null && c.enabled);
 
         /// <summary>Perspective: a screen point and a depth along the view become a world point.</summary>
         public Vector3 ScreenToWorldPoint (Vector3 p)

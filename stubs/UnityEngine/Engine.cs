@@ -101,7 +101,7 @@ namespace UnityEngine
         }
 
         /// <summary>The active objects of the scene, in creation order.</summary>
-        public static List<GameObject> Scene () => GameObject.todos.Where (g => g.inScene && g.activeInHierarchy).ToList ();
+        public static List<GameObject> Scene () => GameObject.todos.Where (g => g.enEscena).ToList ();
 
         private static List<MonoBehaviour> Activos () =>
             Scene ().SelectMany (g => g.components.OfType<MonoBehaviour> ()).ToList ();

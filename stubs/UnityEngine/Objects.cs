@@ -127,6 +127,9 @@ namespace UnityEngine
 
         internal bool inScene => transform.parent == null ? !asset : transform.parent.gameObject.inScene;
 
+        /// <summary>Active and in the scene: what runs and what Find sees.</summary>
+        internal bool enEscena => inScene && activeInHierarchy;
+
         public void SetActive (bool value) => activeSelf = value;
 
         public T AddComponent<T> () where T : Component, new()
@@ -141,9 +144,9 @@ namespace UnityEngine
         public T[] GetComponents<T> () => components.OfType<T> ().ToArray ();
 
         // Only active objects of the scene are found.
-        public static GameObject Find (string name) => todos.FirstOrDefault (g => g.name == name && g.inScene && g.activeInHierarchy);
+        public static GameObject Find (string name) => todos.FirstOrDefault (g => g.name == name && g.enEscena);
 
-        public static GameObject[] FindGameObjectsWithTag (string tag) => todos.Where (g => g.tag == tag && g.inScene && g.activeInHierarchy).ToArray ();
+        public static GameObject[] FindGameObjectsWithTag (string tag) => todos.Where (g => g.tag == tag && g.enEscena).ToArray ();
     }
 
     public class Component : Object
