@@ -32,6 +32,11 @@ public class Host
 			"ConfigurationTextVR VuforiaActivateTextVR ConfigurationVuforiaToggle" },
 	};
 
+	// Each command that takes arguments: how many, and from which one on they are numbers.
+	static readonly (string, int, int)[] Argumentos = {
+		("wait", 1, 1), ("focus", 1, 2), ("drag", 4, 1), ("look", 2, 1), ("marker", 4, 2), ("toggle", 2, 3), ("slider", 2, 2),
+	};
+
 	public readonly GameController game;
 	public readonly GameObject guantes, leftHandMarker, rightHandMarker;
 	public bool ended;
@@ -163,6 +168,11 @@ public class Host
 			return "";
 		}
 		float N (int i) => float.Parse (a [i], CultureInfo.InvariantCulture);
+		foreach ((string orden, int cuantos, int numeros) in Argumentos) {
+			if (a [0] == orden && (a.Length <= cuantos || Enumerable.Range (numeros, Math.Max (0, cuantos + 1 - numeros)).Any (i => !float.TryParse (a [i], CultureInfo.InvariantCulture, out _)))) {
+				return "bad arguments: " + linea.Trim () + "\n";
+			}
+		}
 		switch (a [0]) {
 		case "wait":
 			Frames (N (1));
@@ -241,7 +251,7 @@ public class Host
 		if (UnityEngine.Camera.main is UnityEngine.Camera c) {
 			Vector3 f = c.transform.rotation * new Vector3 (0, 0, 1);
 			s.Append (string.Format (CultureInfo.InvariantCulture, "{0}: yaw {1:F1} pitch {2:F1}, {3} fps\n", c.name,
-				Math.Round (Math.Atan2 (f.x, f.z) * 180 / Math.PI, 1) + 0.0, Math.Round (-Math.Asin (f.y) * 180 / Math.PI, 1) + 0.0, Application.targetFrameRate));
+				Math.Round (Math.Atan2 (f.x, f.z) * 180 / Math.PI, 1) + 0.0, Math.Round (-Math.Asin (Math.Clamp (f.y, -1, 1)) * 180 / Math.PI, 1) + 0.0, Application.targetFrameRate));
 		}
 		foreach (GameObject g in new[] { guantes, leftHandMarker, rightHandMarker }) {
 			if (g != null && g.activeInHierarchy) {
