@@ -233,6 +233,13 @@ public class Host
 		return "";
 	}
 
+	/// <summary>The yaw and pitch in degrees, to a tenth, of the view that a rotation turns forward to.</summary>
+	public static (double yaw, double pitch) Mirada (Quaternion rotacion)
+	{
+		Vector3 f = rotacion * new Vector3 (0, 0, 1);
+		return (Math.Round (Math.Atan2 (f.x, f.z) * 180 / Math.PI, 1) + 0.0, Math.Round (-Math.Asin (Math.Clamp (f.y, -1, 1)) * 180 / Math.PI, 1) + 0.0);
+	}
+
 	/// <summary>The screen: each shown text, image and control, then the camera, gloves and balls.</summary>
 	public string Show ()
 	{
@@ -249,9 +256,8 @@ public class Host
 			}
 		}
 		if (UnityEngine.Camera.main is UnityEngine.Camera c) {
-			Vector3 f = c.transform.rotation * new Vector3 (0, 0, 1);
-			s.Append (string.Format (CultureInfo.InvariantCulture, "{0}: yaw {1:F1} pitch {2:F1}, {3} fps\n", c.name,
-				Math.Round (Math.Atan2 (f.x, f.z) * 180 / Math.PI, 1) + 0.0, Math.Round (-Math.Asin (Math.Clamp (f.y, -1, 1)) * 180 / Math.PI, 1) + 0.0, Application.targetFrameRate));
+			var (yaw, pitch) = Mirada (c.transform.rotation);
+			s.Append (string.Format (CultureInfo.InvariantCulture, "{0}: yaw {1:F1} pitch {2:F1}, {3} fps\n", c.name, yaw, pitch, Application.targetFrameRate));
 		}
 		foreach (GameObject g in new[] { guantes, leftHandMarker, rightHandMarker }) {
 			if (g != null && g.activeInHierarchy) {

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -9,11 +8,7 @@ using Xunit;
 public class AjustesTests
 {
 	/// <summary>The yaw and pitch in degrees of a rotation, by default the rendering camera's.</summary>
-	static (double yaw, double pitch) Mirada (Quaternion? rotacion = null)
-	{
-		Vector3 f = (rotacion ?? UnityEngine.Camera.main.transform.rotation) * new Vector3 (0, 0, 1);
-		return (Math.Round (Math.Atan2 (f.x, f.z) * 180 / Math.PI, 1), Math.Round (-Math.Asin (f.y) * 180 / Math.PI, 1));
-	}
+	static (double yaw, double pitch) Mirada (Quaternion? rotacion = null) => Host.Mirada (rotacion ?? UnityEngine.Camera.main.transform.rotation);
 
 	static GameObject Guante (GameObject marcador) => marcador.transform.GetChild (0).gameObject;
 
