@@ -169,7 +169,7 @@ public class Host
 		}
 		float N (int i) => float.Parse (a [i], CultureInfo.InvariantCulture);
 		foreach ((string orden, int cuantos, int numeros) in Argumentos) {
-			if (a [0] == orden && (a.Length <= cuantos || Enumerable.Range (numeros, Math.Max (0, cuantos + 1 - numeros)).Any (i => !float.TryParse (a [i], CultureInfo.InvariantCulture, out _)))) {
+			if (a [0] == orden && (a.Length <= cuantos || Enumerable.Range (numeros, cuantos + 1 - numeros).Any (i => !float.TryParse (a [i], CultureInfo.InvariantCulture, out _)))) {
 				return "bad arguments: " + linea.Trim () + "\n";
 			}
 		}

@@ -168,20 +168,13 @@ namespace UnityEngine
         }
 
         /// <summary>Sends a message to every enabled behaviour of the active objects, e.g. OnApplicationFocus.</summary>
-        public static void Broadcast (string mensaje, params object[] args)
-        {
-            foreach (MonoBehaviour b in Activos ()) {
-                if (Vivo (b)) {
-                    SendMessage (b, mensaje, args);
-                }
-            }
-        }
+        public static void Broadcast (string mensaje, params object[] args) => Scene ().ForEach (g => SendMessage (g, mensaje, args));
 
-        internal static void SendMessage (GameObject go, string mensaje, object arg)
+        internal static void SendMessage (GameObject go, string mensaje, params object[] args)
         {
             foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour> ().ToList ()) {
                 if (Vivo (b)) {
-                    SendMessage (b, mensaje, arg);
+                    SendMessage (b, mensaje, args);
                 }
             }
         }
