@@ -2177,6 +2177,7 @@ public class GameController : MonoBehaviour
 				guantes.SetActive (true);
 				rightHandMarker.SetActive (false);
 				leftHandMarker.SetActive (false);
+				Application.targetFrameRate = 60;
 
 				arCamera.GetComponent<VuforiaBehaviour> ().enabled = false;
 			}
